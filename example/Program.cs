@@ -19,3 +19,11 @@ for(int i = 0; i < 5; i++) {
 Screen.width = 1024;
 Console.WriteLine("NPUtility at width 1024: IsTablet " + NPUtility.IsTablet() + ", ScreenScale " + NPUtility.ScreenScale()
 	+ ", AppIsInstalledOnDevice " + NPUtility.AppIsInstalledOnDevice("puzzlegarden://") + ", DallaVoAppIsInstalledOnDevice " + NPUtility.DallaVoAppIsInstalledOnDevice(100001));
+
+Application.platform = RuntimePlatform.IPhonePlayer;
+ChartboostDelegate.InstallCB(ChartboostManager.chartboostID, ChartboostManager.chartboostSignature);
+ChartboostDelegate.DisplayInterstitial("Default");
+ChartboostDelegate.DisplayMoreApps();
+ChartboostDelegate.SetShouldRequestInterstitial(true);
+ChartboostDelegate.SetShouldDisplayInterstitial(true);
+ChartboostDelegate.SetShouldDisplayMoreApps(true);

@@ -1,11 +1,16 @@
+using System;
 using System.IO;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using DallaVo;
 using UnityEngine;
 using Xunit;
 
 // The tests share the engine's static state, so they stay in one class and run one at a time.
 public class ScriptsTests {
+	[DllImport("__Internal")]
+	private static extern IntPtr lastCall();
+
 	// A fresh NADSManager, as a scene makes it, after one frame with WWW_ROOT at a folder holding
 	// list and an image a.png.
 	private static NADSManager LoadAds(params string[] items) {
@@ -13,7 +18,7 @@ public class ScriptsTests {
 		Directory.CreateDirectory(server);
 		File.WriteAllText(Path.Combine(server, "featureadsurl.php"), "<?xml version=\"1.0\"?><feature_ads_response>" + string.Concat(items) + "</feature_ads_response>");
 		File.WriteAllBytes(Path.Combine(server, "a.png"), new byte[] { 137, 80, 78, 71 });
-		System.Environment.SetEnvironmentVariable("WWW_ROOT", Path.GetDirectoryName(server));
+		Environment.SetEnvironmentVariable("WWW_ROOT", Path.GetDirectoryName(server));
 		typeof(NADSManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		NADSManager nads = NADSManager.instance;
 		nads.defaultNADSTexture = new Texture2D(512, 256);
@@ -77,5 +82,19 @@ public class ScriptsTests {
 		Assert.True(NPUtility.IsTablet());
 		Screen.width = 2048;
 		Assert.False(NPUtility.IsTablet());
+	}
+
+	[Fact]
+	public void BridgeCallsNativeOnlyOnTheIPhonePlayer() {
+		string before = Marshal.PtrToStringAnsi(lastCall());
+		ChartboostDelegate.InstallCB("id", "sig");
+		Assert.Equal(before, Marshal.PtrToStringAnsi(lastCall()));
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		try {
+			ChartboostDelegate.InstallCB("id", "sig");
+		} finally {
+			Application.platform = RuntimePlatform.WindowsPlayer;
+		}
+		Assert.Equal("_installCB(ChartboostManager, 1, id, sig)", Marshal.PtrToStringAnsi(lastCall()));
 	}
 }
