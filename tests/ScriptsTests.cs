@@ -12,7 +12,7 @@ public class ScriptsTests {
 	private static extern IntPtr lastCall();
 
 	// A fresh NADSManager, as a scene makes it, after one frame with WWW_ROOT at a folder holding
-	// list and an image a.png.
+	// a list of the items and an image a.png.
 	private static NADSManager LoadAds(params string[] items) {
 		string server = Path.Combine(Directory.CreateTempSubdirectory().FullName, "nads.example");
 		Directory.CreateDirectory(server);
