@@ -35,7 +35,7 @@ namespace DallaVo
 		}
 		
 		//These two methods are not really fully functional on PC
-		public static bool AppIsInstalledOnDevice(string urlRegsitration) {
+		public static bool AppIsInstalledOnDevice(string urlRegistration) {
             return false;
 		}
 		
